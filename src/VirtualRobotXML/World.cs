@@ -7,6 +7,7 @@ using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
 using OpenTK.Platform;
+using VirtualRobotXMLCOMServer;
 
 namespace VirtualRobotXML
 {
