@@ -23,4 +23,15 @@ namespace VirtualRobotXMLCOMServer
         Smooth = 1,
         Wireframe = 2,
     }
+
+    /// <summary>
+    /// The shape a link's body is drawn as; public so that XmlSerializer reads it.
+    /// </summary>
+    public enum LinkShape
+    {
+        Cube = 0,
+        Cylinder = 1,
+        Disk = 2,
+        Cone = 3,
+    }
 }
