@@ -11,7 +11,6 @@ namespace VirtualRobotXMLCOMServer
     /// </summary>
     public partial class VirtualRobotForm : Form
     {
-        private Robot robot;
         private VirtualRobotXML.World world;
         /// <summary>
         /// Set once the GLControl has loaded; no GL call is made before.
@@ -33,11 +32,13 @@ namespace VirtualRobotXMLCOMServer
         {
             string folder = Path.GetDirectoryName(typeof(VirtualRobotForm).Assembly.Location);
             XmlSerializer serializer = new XmlSerializer(typeof(Robot));
+            Robot robot;
             using (StreamReader reader = new StreamReader(Path.Combine(folder, _robotName + ".xml")))
             {
                 robot = (Robot)serializer.Deserialize(reader);
             }
             robot.Populate3DModel();
+            // The World comes first: the designer's values already raise the view and zoom handlers.
             world = new VirtualRobotXML.World(robot);
 
             InitializeComponent();
