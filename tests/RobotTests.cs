@@ -1,5 +1,4 @@
 using OpenTK;
-using VirtualRobotXMLCOMServer;
 using Xunit;
 
 namespace VirtualRobotXMLCOMServer.Tests
