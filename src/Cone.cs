@@ -35,7 +35,7 @@ namespace VirtualRobotXMLCOMServer
                 double angle = i * 2 * Math.PI / slices;
                 circlePoints.Add(new Vector3d(Math.Cos(angle) * radius, Math.Sin(angle) * radius, 0));
             }
-            GL.Begin(BeginMode.TriangleFan);
+            GL.Begin(BeginMode.Triangles);
             for (int i = 0; i < slices; i++)
             {
                 int j = i + 1;

@@ -82,7 +82,7 @@ namespace VirtualRobotXMLCOMServer
             GL.End();
             
             // Bottom cap lies in the z = 0 plane.
-            GL.Begin(BeginMode.TriangleFan);
+            GL.Begin(BeginMode.Triangles);
             
             for (int i = 0; i < slices; i++)
             {
@@ -91,7 +91,7 @@ namespace VirtualRobotXMLCOMServer
                     j = 0;
                 Vector3d edge1 = circlePoints[j] - circlePoints[i];
                 Vector3d edge2 = new Vector3d(0,0,0) - circlePoints[i];
-                Vector3 NormalDirectionVec = (Vector3)Vector3d.Cross(edge1, edge2);
+                Vector3 NormalDirectionVec = (Vector3)Vector3d.Cross(edge2, edge1);
                 GL.Normal3(NormalDirectionVec);
                 GL.Vertex3(circlePoints[i]);
                 GL.Vertex3(0, 0, 0);
@@ -102,7 +102,7 @@ namespace VirtualRobotXMLCOMServer
             // Centre of the top cap, at z = 2·halfExtent.
             Vector3d point3 = new Vector3d(0, 0, 2 * halfExtent);
 
-            GL.Begin(BeginMode.TriangleFan);
+            GL.Begin(BeginMode.Triangles);
 
             for (int i = 0; i < slices; i++)
             {

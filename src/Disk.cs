@@ -52,7 +52,7 @@ namespace VirtualRobotXMLCOMServer
                 double angle = i * 2 * Math.PI / slices;
                 circlePoints.Add(new Vector3d(Math.Cos(angle) * radius, Math.Sin(angle) * radius, 0));
             }
-            GL.Begin(BeginMode.TriangleFan);
+            GL.Begin(BeginMode.Triangles);
 
             for (int i = 0; i < slices; i++)
             {
@@ -64,6 +64,7 @@ namespace VirtualRobotXMLCOMServer
                 Vector3d edge1 = circlePoints[j] - circlePoints[i];
                 Vector3d edge2 = new Vector3d(0, 0, 0) - circlePoints[i];
                 Vector3 NormalDirectionVec = (Vector3)Vector3d.Cross(edge1, edge2);
+                GL.Normal3(NormalDirectionVec);
                 GL.Vertex3(circlePoints[j]);
                 GL.Vertex3(0,0,0);
                 GL.Vertex3(circlePoints[i]);
