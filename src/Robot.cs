@@ -79,6 +79,7 @@ namespace VirtualRobotXMLCOMServer
 
         public Robot(string _name)
         {
+            name = _name;
             links = new List<Link>();
             joints = new List<RevoluteJoint>();
         }
