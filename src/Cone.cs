@@ -44,7 +44,7 @@ namespace VirtualRobotXMLCOMServer
                 Vector3d edge1 = circlePoints[j] - circlePoints[i];
                 // The normal is (next rim point − this one) × (toward apex).
                 Vector3d edge2 = point2 - circlePoints[i];
-                Vector3 NormalDirectionVec = (Vector3)Vector3d.Cross(edge1, edge2);
+                Vector3d NormalDirectionVec = Vector3d.Cross(edge1, edge2);
                 GL.Normal3(NormalDirectionVec);
                 GL.Vertex3(circlePoints[i]);
                 GL.Vertex3(point2);

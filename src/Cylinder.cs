@@ -71,7 +71,7 @@ namespace VirtualRobotXMLCOMServer
                 Vector3d edge1 = circlePoints[j] - circlePoints[i];
                 Vector3d edge2 = points2[i] - circlePoints[i];
                 // (next rim point − this one) × (up the side) points away from the axis.
-                Vector3 NormalDirectionVec = (Vector3)Vector3d.Cross(edge1, edge2);
+                Vector3d NormalDirectionVec = Vector3d.Cross(edge1, edge2);
                 GL.Normal3(NormalDirectionVec);
                 GL.Vertex3(circlePoints[i]);
                 GL.Vertex3(circlePoints[j]);
@@ -91,7 +91,7 @@ namespace VirtualRobotXMLCOMServer
                     j = 0;
                 Vector3d edge1 = circlePoints[j] - circlePoints[i];
                 Vector3d edge2 = new Vector3d(0,0,0) - circlePoints[i];
-                Vector3 NormalDirectionVec = (Vector3)Vector3d.Cross(edge2, edge1);
+                Vector3d NormalDirectionVec = Vector3d.Cross(edge2, edge1);
                 GL.Normal3(NormalDirectionVec);
                 GL.Vertex3(circlePoints[i]);
                 GL.Vertex3(0, 0, 0);
@@ -111,7 +111,7 @@ namespace VirtualRobotXMLCOMServer
                     j = 0;
                 Vector3d edge1 = points2[j] - points2[i];
                 Vector3d edge2 = point3 - points2[i];
-                Vector3 NormalDirectionVec = (Vector3)Vector3d.Cross(edge1, edge2);
+                Vector3d NormalDirectionVec = Vector3d.Cross(edge1, edge2);
                 GL.Normal3(NormalDirectionVec);
                 GL.Vertex3(points2[j]);
                 GL.Vertex3(point3);

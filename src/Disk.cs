@@ -63,7 +63,7 @@ namespace VirtualRobotXMLCOMServer
                     j = 0;
                 Vector3d edge1 = circlePoints[j] - circlePoints[i];
                 Vector3d edge2 = new Vector3d(0, 0, 0) - circlePoints[i];
-                Vector3 NormalDirectionVec = (Vector3)Vector3d.Cross(edge1, edge2);
+                Vector3d NormalDirectionVec = Vector3d.Cross(edge1, edge2);
                 GL.Normal3(NormalDirectionVec);
                 GL.Vertex3(circlePoints[j]);
                 GL.Vertex3(0,0,0);
