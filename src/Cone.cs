@@ -29,7 +29,7 @@ namespace VirtualRobotXMLCOMServer
         private void DrawConicalSurface()
         {
             List<Vector3d> circlePoints = new List<Vector3d>();
-            Vector3d point2 = new Vector3d(0, 0, 2 * halfExtent);
+            Vector3d apex = new Vector3d(0, 0, 2 * halfExtent);
             for (int i = 0; i < slices; i++)
             {
                 double angle = i * 2 * Math.PI / slices;
@@ -43,11 +43,11 @@ namespace VirtualRobotXMLCOMServer
                     j = 0;
                 Vector3d edge1 = circlePoints[j] - circlePoints[i];
                 // The normal is (next rim point − this one) × (toward apex).
-                Vector3d edge2 = point2 - circlePoints[i];
+                Vector3d edge2 = apex - circlePoints[i];
                 Vector3d NormalDirectionVec = Vector3d.Cross(edge1, edge2);
                 GL.Normal3(NormalDirectionVec);
                 GL.Vertex3(circlePoints[i]);
-                GL.Vertex3(point2);
+                GL.Vertex3(apex);
                 GL.Vertex3(circlePoints[j]);
             } 
             GL.End();

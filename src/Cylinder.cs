@@ -50,12 +50,12 @@ namespace VirtualRobotXMLCOMServer
         private void DrawCylinderShell()
         {
             List<Vector3d> circlePoints = new List<Vector3d>();
-            List<Vector3d> points2 = new List<Vector3d>();
+            List<Vector3d> topCirclePoints = new List<Vector3d>();
             for (int i = 0; i < slices; i++)
             {
                 double angle = i * 2 * Math.PI / slices;
                 circlePoints.Add(new Vector3d(Math.Cos(angle) * radius, Math.Sin(angle) * radius, 0));
-                points2.Add(new Vector3d(Math.Cos(angle) * radius, Math.Sin(angle) * radius, 2 * halfExtent));
+                topCirclePoints.Add(new Vector3d(Math.Cos(angle) * radius, Math.Sin(angle) * radius, 2 * halfExtent));
             }
 
             // One quad per slice joins the bottom ring to the top ring.
@@ -69,14 +69,14 @@ namespace VirtualRobotXMLCOMServer
                 if (j == slices) 
                     j = 0;
                 Vector3d edge1 = circlePoints[j] - circlePoints[i];
-                Vector3d edge2 = points2[i] - circlePoints[i];
+                Vector3d edge2 = topCirclePoints[i] - circlePoints[i];
                 // (next rim point − this one) × (up the side) points away from the axis.
                 Vector3d NormalDirectionVec = Vector3d.Cross(edge1, edge2);
                 GL.Normal3(NormalDirectionVec);
                 GL.Vertex3(circlePoints[i]);
                 GL.Vertex3(circlePoints[j]);
-                GL.Vertex3(points2[j]);
-                GL.Vertex3(points2[i]);
+                GL.Vertex3(topCirclePoints[j]);
+                GL.Vertex3(topCirclePoints[i]);
 
             }
             GL.End();
@@ -100,7 +100,7 @@ namespace VirtualRobotXMLCOMServer
             GL.End();
 
             // Centre of the top cap, at z = 2·halfExtent.
-            Vector3d point3 = new Vector3d(0, 0, 2 * halfExtent);
+            Vector3d topCentre = new Vector3d(0, 0, 2 * halfExtent);
 
             GL.Begin(BeginMode.Triangles);
 
@@ -109,13 +109,13 @@ namespace VirtualRobotXMLCOMServer
                 int j = i + 1;
                 if (j == slices)
                     j = 0;
-                Vector3d edge1 = points2[j] - points2[i];
-                Vector3d edge2 = point3 - points2[i];
+                Vector3d edge1 = topCirclePoints[j] - topCirclePoints[i];
+                Vector3d edge2 = topCentre - topCirclePoints[i];
                 Vector3d NormalDirectionVec = Vector3d.Cross(edge1, edge2);
                 GL.Normal3(NormalDirectionVec);
-                GL.Vertex3(points2[j]);
-                GL.Vertex3(point3);
-                GL.Vertex3(points2[i]);
+                GL.Vertex3(topCirclePoints[j]);
+                GL.Vertex3(topCentre);
+                GL.Vertex3(topCirclePoints[i]);
             }
             GL.End();
         }
