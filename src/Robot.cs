@@ -165,8 +165,7 @@ namespace VirtualRobotXMLCOMServer
         /// </summary>
         internal double GetRadianFromDegree(double _degree)
         {
-            double radian = Math.PI * _degree / 180;
-            return radian;
+            return Math.PI * _degree / 180;
         }
 
     }

@@ -184,9 +184,8 @@ namespace VirtualRobotXMLCOMServer
         internal void UpdateRobot(List<double> _thetaList)
         {
             int counter = 0;
-            foreach (var item in _thetaList)
+            foreach (double d in _thetaList)
             {
-                double d = (double)item;
                 robot.Joints[counter].JointAngle = d;
                 counter++;
             }

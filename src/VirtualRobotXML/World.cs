@@ -313,8 +313,7 @@ namespace VirtualRobotXML
             // shorter one leaves the remaining joints unchanged.
             foreach (double d in _thetaList)
             {
-                double newAngle = (double)d;
-                robot.Joints[i].JointAngle = newAngle;
+                robot.Joints[i].JointAngle = d;
                 i++;
             }
         }
